@@ -1,0 +1,13 @@
+namespace abstractState
+{
+    public class Scend:StateBase
+    {
+        /// <summary>
+        /// Protected, so only Scend and its subclasses can call it; it only prints a debug line.
+        /// </summary>
+        protected void checkDepthBand()
+        {
+            Microsoft.SPOT.Debug.Print("Checking depth band");
+        }
+    }
+}
