@@ -1,6 +1,6 @@
 namespace abstractState
 {
-    public class Scend:StateBase
+    public abstract class Scend:StateBase
     {
         /// <summary>
         /// Protected, so only Scend and its subclasses can call it; it only prints a debug line.
