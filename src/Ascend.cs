@@ -22,12 +22,9 @@ namespace abstractState
 			return 0;
 		}
 
-		/// <summary>
-		/// Returning descend leaves Ascend after one loop pass, before the timeout.
-		/// </summary>
 		public override Program.CPFStates checkEvents()
 		{
-			return Program.CPFStates.descend;
+			return Program.CPFStates.ascend;
 		}
 
 		public override Program.CPFStates doTimeoutAction()

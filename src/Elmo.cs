@@ -14,14 +14,23 @@ namespace abstractState
 
 		public static void retractBellows(int speedCPS)
 		{
+			Debug.Print("Retracting bellows at " + speedCPS + " counts per second.");
+			retracting = true;
+			extending = false;
 		}
 
 		public static void extendBellows(int speedCPS)
 		{
+			Debug.Print("Extending bellows at " + speedCPS + " counts per second.");
+			extending = true;
+			retracting = false;
 		}
 
 		public static void stopMotor()
 		{
+			Debug.Print("Stopping bellows motor.");
+			retracting = false;
+			extending = false;
 		}
 	}
 }

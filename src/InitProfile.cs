@@ -19,8 +19,7 @@ namespace abstractState
       switch (currentAction)
       {
         case Action.stateEntry:
-          // The message says InitMission though this is InitProfile.
-          Debug.Print("InitMission State Entry");
+          Debug.Print("InitProfile State Entry");
           StateBase.basicStateEntry();
           currentAction = Action.lastAction;
           break;

@@ -12,27 +12,28 @@ namespace abstractState.Tests
 	public class ProgramTests
 	{
 		const string StatePrefix = "Current state num = ";
+		const string Timeout = "Need to handle this exception: System.Threading.ThreadInterruptedException";
 
-		/// <summary>
-		/// Starts the built program as its users do and reads its lines until it prints stopLine.
-		/// </summary>
-		static async Task<List<string>> RunUntil(string stopLine)
+		[Fact]
+		public async Task StartRunsInitMissionThenProfilesByTheStatesLimits()
 		{
+			// Starts the built program as its users do, until Ascend has handed back to Descend.
 			ProcessStartInfo start = new ProcessStartInfo("dotnet", "abstractState.dll");
 			start.WorkingDirectory = AppContext.BaseDirectory;
 			start.RedirectStandardOutput = true;
 			List<string> lines = new List<string>();
+			List<int> stateLines = new List<int>();
 			using (Process process = Process.Start(start))
 			using (CancellationTokenSource cancel = new CancellationTokenSource(TimeSpan.FromSeconds(180)))
 			{
 				try
 				{
 					string line;
-					while ((line = await process.StandardOutput.ReadLineAsync(cancel.Token)) != null)
+					while (stateLines.Count < 5 && (line = await process.StandardOutput.ReadLineAsync(cancel.Token)) != null)
 					{
+						if (line.StartsWith(StatePrefix))
+							stateLines.Add(lines.Count);
 						lines.Add(line);
-						if (line == stopLine)
-							return lines;
 					}
 				}
 				finally
@@ -40,22 +41,16 @@ namespace abstractState.Tests
 					process.Kill();
 				}
 			}
-			throw new Exception("The program ended before \"" + stopLine + "\":\n" + string.Join("\n", lines));
-		}
-
-		[Fact]
-		public async Task StartRunsInitMissionThenHandsOverUntilDescendTimesOut()
-		{
-			List<string> lines = await RunUntil(StatePrefix + "ascend Ascend");
 
 			Assert.Equal("Program Started", lines[0]);
-			List<string> states = lines.FindAll(l => l.StartsWith(StatePrefix)).ConvertAll(l => l.Substring(StatePrefix.Length).Split(' ')[0]);
-			Assert.Equal(new[] { "initMission", "initProfile", "descend", "ascend" }, states);
-			int initProfile = lines.IndexOf(StatePrefix + "initProfile Init Profile");
+			Assert.Equal(new[] { "initMission Init Mission", "initProfile Init Profile", "descend Descend", "ascend Ascend", "descend Descend" },
+				stateLines.ConvertAll(i => lines[i].Substring(StatePrefix.Length)));
 			foreach (string step in new[] { "Bellows inside limits", "Sending SBE41 ds command.", "Sending Optode GetALL command.", "Initializing FLBB." })
-				Assert.InRange(lines.IndexOf(step), 1, initProfile);
-			int descend = lines.IndexOf(StatePrefix + "descend Descend");
-			Assert.Contains(lines.GetRange(descend, lines.Count - descend), l => l.StartsWith("Need to handle this exception: System.Threading.ThreadInterruptedException"));
+				Assert.InRange(lines.IndexOf(step), stateLines[0], stateLines[1]);
+			Assert.Equal("InitProfile State Entry", lines[stateLines[1] + 1]);
+			// Descend and Ascend are left by their time limits alone.
+			Assert.Contains(lines.GetRange(stateLines[2], stateLines[3] - stateLines[2]), l => l.StartsWith(Timeout));
+			Assert.Contains(lines.GetRange(stateLines[3], stateLines[4] - stateLines[3]), l => l.StartsWith(Timeout));
 		}
 	}
 }
