@@ -7,7 +7,7 @@ namespace abstractState
 	public class Descend : StateBase
 	{
 		/// <summary>
-		/// Instance field: later entries into Descend resume at setPV instead of rerunning
+		/// Instance field, reset to stateEntry when the state is left, so every descent reruns
 		/// stateEntry.
 		/// </summary>
 		private Action currentAction = Action.stateEntry;
@@ -61,6 +61,8 @@ namespace abstractState
 
 		public override Program.CPFStates doTimeoutAction()
 		{
+			// Resets to stateEntry before leaving, so the next descent repeats the entry step.
+			currentAction = Action.stateEntry;
 			return Program.CPFStates.ascend;
 		}
 

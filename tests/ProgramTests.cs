@@ -35,6 +35,7 @@ namespace abstractState.Tests
 							stateLines.Add(lines.Count);
 						lines.Add(line);
 					}
+					lines.Add(await process.StandardOutput.ReadLineAsync(cancel.Token));
 				}
 				finally
 				{
@@ -48,6 +49,8 @@ namespace abstractState.Tests
 			foreach (string step in new[] { "Bellows inside limits", "Sending SBE41 ds command.", "Sending Optode GetALL command.", "Initializing FLBB." })
 				Assert.InRange(lines.IndexOf(step), stateLines[0], stateLines[1]);
 			Assert.Equal("InitProfile State Entry", lines[stateLines[1] + 1]);
+			// Every descent reruns its entry step.
+			Assert.Equal("Doing basic state entry", lines[stateLines[4] + 1]);
 			// Descend and Ascend are left by their time limits alone.
 			Assert.Contains(lines.GetRange(stateLines[2], stateLines[3] - stateLines[2]), l => l.StartsWith(Timeout));
 			Assert.Contains(lines.GetRange(stateLines[3], stateLines[4] - stateLines[3]), l => l.StartsWith(Timeout));
