@@ -31,26 +31,26 @@ namespace abstractState
 
 		public override int doStateActions()
 		{
-			int nextState = 0;
+			int nextAction = 0;
 			switch (currentAction)
 			{
 				case Action.stateEntry:
-					nextState = stateEntry();
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					nextAction = stateEntry();
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in Descend State Entry");
 					break;
 				case Action.setPV:
 					// setPV returns 1, so the state stays on setPV until the timeout.
-					nextState = setPV();
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					nextAction = setPV();
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in InitMission moveBellowsInsideLimits");
 					break;
 			}
-			return nextState;
+			return nextAction;
 		}
 
 		public override Program.CPFStates checkEvents()

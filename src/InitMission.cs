@@ -30,55 +30,55 @@ namespace abstractState
 
     public override int doStateActions()
     {
-			int nextState = 0;
+			int nextAction = 0;
 			switch (currentAction)
 			{
 				case Action.stateEntry:
 					Debug.Print("InitMission State Entry");
 					StateBase.basicStateEntry();
-					nextState = 0;
+					nextAction = 0;
 					currentAction = Action.moveBellowsInsideLimits;
 					break;
 				case Action.moveBellowsInsideLimits:
-					nextState = moveBellowsInsideLimits();
+					nextAction = moveBellowsInsideLimits();
 					// A negative return keeps the current step, so it is retried on the next pass.
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in InitMission moveBellowsInsideLimits");
 					break;
 				case Action.checkBellowsMovement:
-					nextState = checkBellowsMovement();
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					nextAction = checkBellowsMovement();
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in InitMission checkBellowsMovement");
 					break;
 				case Action.sendSBE41_DS:
-					nextState = sendSBE41_DS();
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					nextAction = sendSBE41_DS();
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in InitMission sendSBE41_DS");
 					break;
 				case Action.sendOptodeGetAll:
-					nextState = sendOptodeGetAll();
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					nextAction = sendOptodeGetAll();
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in InitMission sendOptodeGetAll");
 					break;
 				case Action.initFLBB:
-					nextState = initFLBB();
-					if (nextState >= 0)
-						currentAction = (Action) nextState;
+					nextAction = initFLBB();
+					if (nextAction >= 0)
+						currentAction = (Action) nextAction;
 					else
 						Debug.Print("Error in InitMission initFLBB");
 					break;
 				case Action.lastAction:
 					break;
 			}
-      return nextState;
+      return nextAction;
     }
 
     public override Program.CPFStates checkEvents()
