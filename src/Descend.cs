@@ -78,12 +78,12 @@ namespace abstractState
 			profileState.Clear();
 			// Copies the "None" text so the shared template is never changed.
 			profileState.Append(profileStateNone);
-			return 1;
+			return (int)Action.setPV;
 		}
 
 		static int setPV()
 		{
-			return 1;
+			return (int)Action.setPV;
 		}
 	}
 }

@@ -110,7 +110,7 @@ namespace abstractState
 					Elmo.retractBellows(10000);
 				// Returns 1 (moveBellowsInsideLimits) to repeat this check until the position is
 				// inside the margin.
-				return 1;
+				return (int)Action.moveBellowsInsideLimits;
 			}
 			else if (SV.bellowsPosition < BuoyancyControl.bellowsLowerLimit + 2)
 			{
@@ -118,13 +118,13 @@ namespace abstractState
 				sbTemp.Append("Extending bellows inside limits");
 				if (!Elmo.extending)
 					Elmo.extendBellows(10000);
-				return 1;
+				return (int)Action.moveBellowsInsideLimits;
 			}
 			else
 			{
 				Elmo.stopMotor();
 				Debug.Print("Bellows inside limits");
-				return 2;
+				return (int)Action.checkBellowsMovement;
 			}
 		}
 
@@ -136,31 +136,31 @@ namespace abstractState
 			if (callCount > 10)
 			{
 				callCount = 0;
-				return 3;
+				return (int)Action.sendSBE41_DS;
 			}
 			else
 			{
 				callCount++;
-				return 2;
+				return (int)Action.checkBellowsMovement;
 			}
 		}
 
 		private static int sendSBE41_DS()
 		{
 			Debug.Print("Sending SBE41 ds command.");
-			return 4;
+			return (int)Action.sendOptodeGetAll;
 		}
 
 		private static int sendOptodeGetAll()
 		{
 			Debug.Print("Sending Optode GetALL command.");
-			return 5;
+			return (int)Action.initFLBB;
 		}
 
 		private static int initFLBB()
 		{
 			Debug.Print("Initializing FLBB.");
-			return 6;
+			return (int)Action.lastAction;
 		}
   }
 }
